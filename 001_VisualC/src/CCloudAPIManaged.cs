@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.InteropServices;
+
+public class CCloudAPIManaged : IDisposable
+{
+   private unsafe cloud.ICloudAPI* m_cloudAPI;
+   private static CCloudAPIManaged m_instance = null;
+
+   /// <summary>
+   /// Returns a class instance
+   /// </summary>
+   public static CCloudAPIManaged GetInstance()
+   {
+       if (m_instance == null)
+       {
+           m_instance = null;
+
+           m_instance = new CCloudAPIManaged();
+       }
+
+       return m_instance;
+   }
+
+   // Implementation of cleanup
+   private unsafe void InternalCleanup()
+   {
+       // Clearing the pointer after ICleanup means a second Dispose does not release it again.
+       if (m_cloudAPI != null)
+       {
+           cloud_APIManagedWrapper.ICleanup((void *) m_cloudAPI);
+           m_cloudAPI = null;
+       }
+   }
+
+   /// <summary>
+   /// m_instance is not reset here, so GetInstance keeps returning this disposed object.
+   /// </summary>
+   protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+   {
+       if (!disposing)
+       {
+           return;
+       }
+       InternalCleanup();
+   }
+
+   public void Dispose()
+   {
+       Dispose(true);
+       GC.SuppressFinalize(this);
+   }
+
+}
