@@ -33,7 +33,7 @@ public class CCloudAPIManaged : IDisposable
    }
 
    /// <summary>
-   /// m_instance is not reset here, so GetInstance keeps returning this disposed object.
+   /// Resets m_instance, so the first GetInstance after Dispose makes a new instance.
    /// </summary>
    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
@@ -42,6 +42,7 @@ public class CCloudAPIManaged : IDisposable
            return;
        }
        InternalCleanup();
+       m_instance = null;
    }
 
    public void Dispose()

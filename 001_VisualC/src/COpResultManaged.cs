@@ -78,6 +78,22 @@ public partial class COpResultManaged : IDisposable
         InternalInit(in_cloudErrorCode, in_cloudErrorMessage, in_cloudHttpResponse);
     }
 
+    // Stores the code and the message; a response that is not null gives the HTTP status and content //
+    private unsafe void InternalInit(cloud.ResultCode in_cloudErrorCode, sbyte* in_cloudErrorMessage, cloud.IHTTPResponse *in_cloudHttpResponse)
+    {
+        m_code = in_cloudErrorCode;
+        m_message = new String(in_cloudErrorMessage);
+
+        m_hasHttpResponse = (in_cloudHttpResponse != null);
+        if (m_hasHttpResponse)
+        {
+            m_httpStatusCode = in_cloudHttpResponse->m_statusCode;
+            m_httpContent = new String(in_cloudHttpResponse->m_content);
+        }
+        m_stonesData = null;
+        m_stonesParamsValues = null;
+    }
+
     // Implementation of cleanup
     private unsafe void InternalCleanup()
     {
