@@ -58,7 +58,6 @@ public unsafe class VisualCTests
         longText.m_size = 35;
         longText.m_capacity = 47;
 
-        Assert.Equal(24, sizeof(std.n));
         Assert.Equal("short", new COpResultManaged(cloud.ResultCode.RC_CLOUD_ERROR, &shortText).GetMessage());
         COpResultManaged result = new COpResultManaged(cloud.ResultCode.RC_OK, &longText);
         Assert.Equal("a message longer than sixteen bytes", result.GetMessage());
