@@ -97,20 +97,24 @@ public partial class COpResultManaged : IDisposable
     // Implementation of cleanup
     private unsafe void InternalCleanup()
     {
-        // Each native object is released through ICleanup only when its pointer is non-null.
+        // Each native object is released through ICleanup only when its pointer is non-null; clearing
+        // the pointer after ICleanup means a second Dispose does not release it again.
         if (m_stonesParamsValues != null)
         {
             cloud_APIManagedWrapper.ICleanup((void *)m_stonesParamsValues);
+            m_stonesParamsValues = null;
         }
 
         if (m_stonesData != null)
         {
             cloud_APIManagedWrapper.ICleanup((void *)m_stonesData);
+            m_stonesData = null;
         }
 
         if (m_stoneParams != null)
         {
             cloud_APIManagedWrapper.ICleanup((void *)m_stoneParams);
+            m_stoneParams = null;
         }
     }
     /// <summary>
