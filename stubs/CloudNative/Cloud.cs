@@ -1,4 +1,4 @@
-// Stand-in for the native cloud library: the types of its namespace cloud that 001_VisualC uses.
+// Stand-in for the native cloud library: the types of its namespace cloud that VisualC uses.
 using System;
 
 namespace cloud
