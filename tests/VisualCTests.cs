@@ -46,13 +46,13 @@ public unsafe class VisualCTests
     [Fact]
     public void NativeStringMessageIsReadInlineWhenShortAndBehindThePointerWhenLong()
     {
-        std.n shortText;
+        std.basic_string shortText;
         byte[] bytes = System.Text.Encoding.ASCII.GetBytes("short\0");
         Marshal.Copy(bytes, 0, (IntPtr)shortText.m_buffer, bytes.Length);
         shortText.m_size = 5;
         shortText.m_capacity = 15;
 
-        std.n longText;
+        std.basic_string longText;
         IntPtr text = Marshal.StringToHGlobalAnsi("a message longer than sixteen bytes");
         longText.m_pointer = (sbyte*)text;
         longText.m_size = 35;

@@ -43,7 +43,7 @@ public partial class COpResultManaged : IDisposable
     }
 
     // Construct from status code, message //
-    public unsafe COpResultManaged(cloud.ResultCode code, std.n* in_message)
+    public unsafe COpResultManaged(cloud.ResultCode code, std.basic_string* in_message)
     {
         m_code           = code;
 

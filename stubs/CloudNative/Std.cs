@@ -1,4 +1,4 @@
-// Stand-in for the native cloud library: its native string, std.n, as COpResultManaged reads it.
+// Stand-in for the native cloud library: its native string, std.basic_string, as COpResultManaged reads it.
 using System;
 using System.Runtime.InteropServices;
 
@@ -9,7 +9,7 @@ namespace std
     /// pointer to it there; the length at offset 16 and the capacity at offset 20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    public unsafe struct n
+    public unsafe struct basic_string
     {
         [FieldOffset(0)] public fixed sbyte m_buffer[16];
         [FieldOffset(0)] public sbyte* m_pointer;
