@@ -48,11 +48,11 @@ public partial class COpResultManaged : IDisposable
         m_code           = code;
 
         // short strings are kept in the inline buffer, longer ones behind a pointer
-        sbyte* p = (sbyte*)in_message;
-        // The 32-bit word at byte offset 20 decides where the text is: at 16 or more, the first
-        // bytes hold a pointer to it; below 16, the text starts at in_message itself.
-        if (*(uint*)((byte*)in_message + 20) >= 16u)
-            p = *(sbyte**)in_message;
+        sbyte* p = in_message->m_buffer;
+        // The capacity decides where the text is: at 16 or more, m_pointer points to it; below 16,
+        // it is in m_buffer.
+        if (in_message->m_capacity >= 16u)
+            p = in_message->m_pointer;
         m_message = new String(p);
 
         // No HTTP response: m_httpStatusCode stays 0 and m_httpContent stays null.
