@@ -13,8 +13,6 @@ public class CCloudAPIManaged : IDisposable
    {
        if (m_instance == null)
        {
-           m_instance = null;
-
            m_instance = new CCloudAPIManaged();
        }
 
@@ -27,7 +25,7 @@ public class CCloudAPIManaged : IDisposable
        // Clearing the pointer after ICleanup means a second Dispose does not release it again.
        if (m_cloudAPI != null)
        {
-           cloud_APIManagedWrapper.ICleanup((void *) m_cloudAPI);
+           cloud_APIManagedWrapper.ICleanup(m_cloudAPI);
            m_cloudAPI = null;
        }
    }

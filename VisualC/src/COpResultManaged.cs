@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices; // for MarshalAs
 
-public partial class COpResultManaged : IDisposable
+public class COpResultManaged : IDisposable
 {
     // Code of status of the result
     private cloud.ResultCode    m_code;
@@ -101,19 +101,19 @@ public partial class COpResultManaged : IDisposable
         // the pointer after ICleanup means a second Dispose does not release it again.
         if (m_stonesParamsValues != null)
         {
-            cloud_APIManagedWrapper.ICleanup((void *)m_stonesParamsValues);
+            cloud_APIManagedWrapper.ICleanup(m_stonesParamsValues);
             m_stonesParamsValues = null;
         }
 
         if (m_stonesData != null)
         {
-            cloud_APIManagedWrapper.ICleanup((void *)m_stonesData);
+            cloud_APIManagedWrapper.ICleanup(m_stonesData);
             m_stonesData = null;
         }
 
         if (m_stoneParams != null)
         {
-            cloud_APIManagedWrapper.ICleanup((void *)m_stoneParams);
+            cloud_APIManagedWrapper.ICleanup(m_stoneParams);
             m_stoneParams = null;
         }
     }
@@ -122,9 +122,7 @@ public partial class COpResultManaged : IDisposable
     /// </summary>
     public ResultCodeManaged GetCode()
     {
-        cloud.ResultCode code = m_code;
-
-        switch (code)
+        switch (m_code)
         {
 
             case cloud.ResultCode.RC_OK:
@@ -149,9 +147,7 @@ public partial class COpResultManaged : IDisposable
     /// </summary>
     public String GetMessage()
     {
-        {
-            return m_message;
-        }
+        return m_message;
     }
 
     /// <summary>
@@ -160,7 +156,7 @@ public partial class COpResultManaged : IDisposable
    [return : MarshalAs(UnmanagedType.U1)]
     public bool HasHTTPResponse()
     {
-            return (m_hasHttpResponse);
+            return m_hasHttpResponse;
     }
 
     /// <summary>
@@ -187,11 +183,7 @@ public partial class COpResultManaged : IDisposable
         String eol = "\r\n";
         retStr += "Status code: " + (Int32)m_code + eol;
         
-        {
-            String retStrCmsg = m_message;
-                
-            retStr += "Status message: " + retStrCmsg + eol;
-        }
+        retStr += "Status message: " + m_message + eol;
 
         retStr += "HTTP status code: " + m_httpStatusCode + eol;
 
@@ -203,7 +195,7 @@ public partial class COpResultManaged : IDisposable
     [return : MarshalAs(UnmanagedType.U1)]
     public unsafe bool HasStonesData()
     {
-        return (m_stonesData != null)?true:false;
+        return m_stonesData != null;
     }
 
     /// <summary>
