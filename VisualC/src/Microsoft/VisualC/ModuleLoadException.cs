@@ -65,9 +65,7 @@ namespace Microsoft.VisualC
         protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            string name = "NestedException";
-            Type t = typeof(Exception);
-            this.NestedException = (Exception) info.GetValue(name, t);
+            this.NestedException = (Exception) info.GetValue("NestedException", typeof(Exception));
         }
 
         public ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException)
@@ -101,8 +99,8 @@ namespace Microsoft.VisualC
                 formatString,
                 this.GetType(),
                 ((Message != null) ? Message : string.Empty),
-                ((innerExceptionString != null) ? innerExceptionString : string.Empty),
-                ((nestedExceptionString != null) ? nestedExceptionString : string.Empty));
+                innerExceptionString,
+                nestedExceptionString);
         }
 
         /// <summary>
@@ -113,10 +111,7 @@ namespace Microsoft.VisualC
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            string name = "NestedException";
-            Type t = typeof(Exception);
-            Exception nested = NestedException;
-            info.AddValue(name, nested, t);
+            info.AddValue("NestedException", NestedException, typeof(Exception));
         }
     }
 
@@ -142,26 +137,24 @@ namespace Microsoft.VisualC
         [SecuritySafeCritical]
         internal void AddHandler(EventHandler handler)
         {
+            // The lock flag is set by Monitor.Enter itself, so the finally block releases the
+            // lock only if it was actually taken, even when an asynchronous exception occurs.
+            bool lockTaken = false;
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try
             {
-                // The lock flag is set by Monitor.Enter itself, so the finally block releases the
-                // lock only if it was actually taken, even when an asynchronous exception occurs.
-                bool __lockTaken = false;
                 RuntimeHelpers.PrepareConstrainedRegions();
-                try
+                Monitor.Enter(lockObject, ref lockTaken);
+                // Preparing the delegate ahead of time keeps it from needing JIT work later,
+                // when it runs during unload inside the constrained region.
+                RuntimeHelpers.PrepareDelegate(handler);
+                this.Push(handler);
+            }
+            finally
+            {
+                if (lockTaken)
                 {
-                    RuntimeHelpers.PrepareConstrainedRegions();
-                    Monitor.Enter(lockObject, ref __lockTaken);
-                    // Preparing the delegate ahead of time keeps it from needing JIT work later,
-                    // when it runs during unload inside the constrained region.
-                    RuntimeHelpers.PrepareDelegate(handler);
-                    this.Push(handler);
-                }
-                finally
-                {
-                    if (__lockTaken)
-                    {
-                        Monitor.Exit(lockObject);
-                    }
+                    Monitor.Exit(lockObject);
                 }
             }
         }
@@ -197,28 +190,26 @@ namespace Microsoft.VisualC
         [PrePrepareMethod]
         private void SingletonDomainUnload(object source, EventArgs arguments)
         {
+            // The same lock as AddHandler, so no handler can be pushed while the stack is
+            // being walked.
+            bool lockTaken = false;
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try
             {
-                // The same lock as AddHandler, so no handler can be pushed while the stack is
-                // being walked.
-                bool __lockTaken = false;
                 RuntimeHelpers.PrepareConstrainedRegions();
-                try
+                Monitor.Enter(lockObject, ref lockTaken);
+                // This walks from the top of the stack. An exception thrown by one handler
+                // stops the remaining handlers from running.
+                foreach (EventHandler handler in this)
                 {
-                    RuntimeHelpers.PrepareConstrainedRegions();
-                    Monitor.Enter(lockObject, ref __lockTaken);
-                    // This walks from the top of the stack. An exception thrown by one handler
-                    // stops the remaining handlers from running.
-                    foreach (EventHandler handler in this)
-                    {
-                        handler(source, arguments);
-                    }
+                    handler(source, arguments);
                 }
-                finally
+            }
+            finally
+            {
+                if (lockTaken)
                 {
-                    if (__lockTaken)
-                    {
-                        Monitor.Exit(lockObject);
-                    }
+                    Monitor.Exit(lockObject);
                 }
             }
         }
